@@ -1,5 +1,7 @@
 using LookingGlass.ItemStatsNameSpace;
 using RoR2;
+using System;
+using System.IO;
 using System.Linq;
 using Xunit;
 using static RenmeDex.Tests.Plugin;
@@ -28,6 +30,25 @@ namespace RenmeDex.Tests
             Assert.Empty(ItemDefinitions.allItemDefinitions);
             Assert.Empty(ItemDefinitions.allEquipmentDefinitions);
             Assert.NotEqual(ItemIndex.None, Content.Items.GlassShield.itemIndex);
+        }
+
+        [Fact]
+        public void AFailedRegistrationIsLoggedAndNotRethrown()
+        {
+            TextWriter error = Console.Error;
+            StringWriter log = new StringWriter();
+            Console.SetError(log);
+            try
+            {
+                Start(itemTable: false);
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
+
+            Assert.Contains("[Error  : RenmeDex] Failed to register LookingGlass item stats: System.NullReferenceException", log.ToString());
+            Assert.Equal(Content.Items.equipmentDefs.Count, ItemDefinitions.allEquipmentDefinitions.Count);
         }
     }
 }
