@@ -64,13 +64,13 @@ namespace BepInEx.Logging
 {
     public class ManualLogSource
     {
+        private readonly string sourceName;
+
         public ManualLogSource(string sourceName)
         {
-            SourceName = sourceName;
+            this.sourceName = sourceName;
         }
 
-        public string SourceName { get; }
-
-        public void LogError(object data) => Console.Error.WriteLine($"[Error  : {SourceName}] {data}");
+        public void LogError(object data) => Console.Error.WriteLine($"[Error  : {sourceName}] {data}");
     }
 }

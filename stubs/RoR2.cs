@@ -44,8 +44,7 @@ namespace RoR2
     public class ResourceAvailability
     {
         private readonly List<Action> waiting = new List<Action>();
-
-        public bool available { get; private set; }
+        private bool available;
 
         public void CallWhenAvailable(Action callback)
         {
