@@ -1,6 +1,4 @@
-using BepInEx;
 using LookingGlass.ItemStatsNameSpace;
-using Mono.Cecil;
 using RoR2;
 using System;
 using System.Collections.Generic;
