@@ -154,8 +154,7 @@ namespace RenmeDex
         /// </summary>
         private static CharacterMaster LocalMaster()
         {
-            LocalUser user = LocalUserManager.GetFirstLocalUser();
-            return user?.cachedMaster;
+            return LocalUserManager.GetFirstLocalUser()?.cachedMaster;
         }
 
         /// <summary>
@@ -641,7 +640,7 @@ namespace RenmeDex
                     float cap = Stack(Config.Configuration.Items.GoldArmorBoost.armorCap, Config.Configuration.Items.GoldArmorBoost.armorCapStack, count);
                     float current = 0f;
                     if (master)
-                        current = Mathf.Max(Mathf.Min((float)master.money / DifficultyScaledCost((int)Config.Configuration.Items.GoldArmorBoost.goldThreshold) * Config.Configuration.Items.GoldArmorBoost.armorPerThreshold, cap), 0f);
+                        current = Mathf.Max(Mathf.Min(master.money / DifficultyScaledCost((int)Config.Configuration.Items.GoldArmorBoost.goldThreshold) * Config.Configuration.Items.GoldArmorBoost.armorPerThreshold, cap), 0f);
                     return Values(current, cap);
                 },
                 new Line("Current Armor: ", ItemStatsDef.ValueType.Armor, ItemStatsDef.MeasurementUnits.Number),
